@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// language subclass can replace any single string and inherit the rest. Every getter returns a
 /// literal or a freshly built list, so the class holds no state and one instance can be shared.
 /// </summary>
-public class LocalizerNeverHaveIEver  {
+public partial class LocalizerNeverHaveIEver  {
 	
 	/// <summary>
 	/// Heading and lead-in phrase. Each entry in Questions is written to complete this phrase, so a

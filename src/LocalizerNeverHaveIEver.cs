@@ -6,7 +6,7 @@ using System.Collections.Generic;
  * the text based on users' selection
  * */
 
-public abstract class LocalizerNeverHaveIEver
+public abstract partial class LocalizerNeverHaveIEver
 {
     private static string SetLang;
     private static LocalizerNeverHaveIEver currentLang;
@@ -67,12 +67,4 @@ public abstract class LocalizerNeverHaveIEver
             return currentLang;
         }
     }
-
-    public abstract string NeverHaveIEver { get; }
-    public abstract string BtnBack { get; }
-    public abstract string TapToContinue { get; }
-    public abstract string TapToStart { get; }
-    public abstract string Cheers { get; }
-    public abstract string NeverHaveIEverRules { get; }
-    public abstract List<string> Questions { get; }
 }
