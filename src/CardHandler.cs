@@ -151,9 +151,9 @@ public class CardHandler : MonoBehaviour {
         anim_Foo.Play("QuickFlip");
         yield return new WaitForSeconds(0.25f);
 
-        // Random.Range with int arguments excludes the upper bound, so only faces 0 to 50 can be
+        // Random.Range with int arguments excludes the upper bound, so faces 0 to 51 can be
         // drawn, and draws are with replacement.
-        Card1.sprite = _manager.GetComponent<OverUnder>().getCardFace(Random.Range(0, 51));
+        Card1.sprite = _manager.GetComponent<OverUnder>().getCardFace(Random.Range(0, 52));
         yield return new WaitForSeconds(0.25f);
 
         // The first card only sets the reference value; no guess is scored on it.
@@ -213,7 +213,7 @@ public class CardHandler : MonoBehaviour {
             anim_Foo.Play("QuickFlip");
             yield return new WaitForSeconds(0.25f);
 
-			Card1.sprite = _manager.GetComponent<OverUnder>().getCardFace(Random.Range(0,51));
+			Card1.sprite = _manager.GetComponent<OverUnder>().getCardFace(Random.Range(0,52));
             yield return new WaitForSeconds(0.25f);
 
             NewCardValue = FindCardValue(Card1.sprite.name);
@@ -246,10 +246,10 @@ public class CardHandler : MonoBehaviour {
 		}
         else
         {
-            // With no cards left a guess only brings back the start button; the over button stays
-            // as it was.
+            // With no cards left a guess only brings back the start button and hides both guesses.
             bStart.gameObject.SetActive(true);
             bUnder.gameObject.SetActive(false);
+            this.bOver.gameObject.SetActive(false);
         }
 
 	}

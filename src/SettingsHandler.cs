@@ -103,13 +103,13 @@ public class SettingsHandler : MonoBehaviour
 		if (AudioIsOn == true) {
 			Audio_Pop.GetComponent<AudioSource> ().Play ();
 		}
-		// Only the header, language label and back text are refreshed immediately; the audio
-		// labels keep the earlier language until the scene reloads.
 		PlayerPrefs.SetString("LangID", LangKey);
 		SetLangStyle ();
 		txtHeader.text = LocalizerMain.Get.Settings;
 		txtSelectLng.text = LocalizerMain.Get.SelectLanguage;
 		txtBack.text = LocalizerMain.Get.btnBack;
+		txtAudio.text = LocalizerMain.Get.Audio;
+		txtActivated.text = LocalizerMain.Get.Activated;
 	}
 
 	public void SetAudio()

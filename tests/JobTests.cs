@@ -44,8 +44,8 @@ public class JobTests
         Play.Tap(() => settings.SetLang("DA"));
         Assert.Equal("DA", PlayerPrefs.GetString("LangID", null));
         Assert.Equal(FontStyle.Bold, settings.btnDanish.GetComponentInChildren<Text>().fontStyle);
-        Assert.Equal(new[] { "Indstillinger", "Vælg sprog:", "Tilbage" },
-            new[] { settings.txtHeader.text, settings.txtSelectLng.text, settings.txtBack.text });
+        Assert.Equal(new[] { "Indstillinger", "Vælg sprog:", "Tilbage", "Lyd:", "Slået til" },
+            new[] { settings.txtHeader.text, settings.txtSelectLng.text, settings.txtBack.text, settings.txtAudio.text, settings.txtActivated.text });
 
         Play.Console("toggleAudio");
         Assert.False(settings.toggleAudio.isOn);

@@ -76,8 +76,28 @@ public class RuleTests
         Assert.Equal("Cards left: 0", game.txtCounter.text);
         Assert.True(game.bStart.gameObject.activeSelf);
         Assert.False(game.bUnder.gameObject.activeSelf);
+        Assert.False(game.bOver.gameObject.activeSelf);
         Play.Tap(game.StartClicked);
         Assert.Equal("Cards left: 51", game.txtCounter.text);
+    }
+
+    [Fact]
+    public void OverUnderDealsEveryFaceOfTheDeck()
+    {
+        CardHandler game = Play.Open<CardHandler>("OverUnder");
+        HashSet<string> dealt = new HashSet<string>();
+        for (int deal = 0; deal < 600; deal++)
+        {
+            if (deal == 0 || game.txtCounter.text == "Cards left: 0")
+            {
+                Play.Tap(game.StartClicked);
+                Play.Tap(game.StartClicked);
+            }
+            else
+                Play.Tap(() => game.CardClicked(true));
+            dealt.Add(game.Card1.sprite.name);
+        }
+        Assert.Equal(52, dealt.Count);
     }
 
     [Fact]
