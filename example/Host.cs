@@ -37,7 +37,7 @@ public static class Host
     static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
     static readonly List<GameObject> shown = new List<GameObject>();
     static readonly List<GameObject> spinners = new List<GameObject>();
-    static readonly Dictionary<string, MonoBehaviour> toggles = new Dictionary<string, MonoBehaviour>();
+    static readonly Dictionary<string, (Toggle toggle, MonoBehaviour owner)> toggles = new Dictionary<string, (Toggle, MonoBehaviour)>();
 
     public static void Main()
     {
@@ -107,8 +107,8 @@ public static class Host
             return o.AddComponent<Text>();
         if (type == typeof(Toggle))
         {
-            toggles[name] = script;
-            return o.AddComponent<Toggle>();
+            toggles[name] = (o.AddComponent<Toggle>(), script);
+            return toggles[name].toggle;
         }
         Image image = o.AddComponent<Image>();
         if (type == typeof(Image))
@@ -193,7 +193,7 @@ public static class Host
 
     static IEnumerable<MethodInfo> Methods()
     {
-        return scripts.Where(s => s.gameObject.activeInHierarchy && !(s is AdsController))
+        return scripts.Where(s => s.gameObject.activeInHierarchy)
             .SelectMany(s => s.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             .Where(m => m.ReturnType == typeof(void) && !m.IsSpecialName);
     }
@@ -208,9 +208,9 @@ public static class Host
     {
         if (words.Length == 0)
             return null;
-        if (toggles.TryGetValue(words[0], out MonoBehaviour owner))
+        if (toggles.TryGetValue(words[0], out var wired))
         {
-            Toggle toggle = (Toggle)owner.GetType().GetField(words[0]).GetValue(owner);
+            (Toggle toggle, MonoBehaviour owner) = wired;
             return () =>
             {
                 toggle.isOn = !toggle.isOn;
