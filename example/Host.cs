@@ -30,6 +30,16 @@ public static class Host
         ["toggleAudio"] = "SetAudio",
     };
 
+    /// <summary>The texts that each panel holds, so they hide with it (by name, in any scene).</summary>
+    public static readonly Dictionary<string, string[]> PanelTexts = new Dictionary<string, string[]>
+    {
+        ["RulesPanel"] = new[] { "txtRulesHead", "txtRulesMsg" },
+        ["StartingPanel"] = new[] { "txtStartHead", "txtStartMsg" },
+        ["PanelStartup"] = new[] { "txtStartHead", "txtStartMsg", "txtBuiltIn", "txtOwnRules" },
+        ["MessagePanel"] = new[] { "txtMessageHead", "txtHeader", "txtMessage" },
+        ["ButtonHolder"] = new[] { "txtTruth", "txtDare" },
+    };
+
     /// <summary>About 20 seconds of game time: the most that one command runs.</summary>
     const int MaxFrames = 1000;
 
@@ -68,6 +78,11 @@ public static class Host
             if (type == typeof(OverUnder))
                 holder.tag = "OverUnderManager";
             Wire((MonoBehaviour)holder.AddComponent(type), canvas.transform, canvas);
+        }
+        foreach (GameObject panel in shown.Where(o => PanelTexts.ContainsKey(o.name)))
+        {
+            foreach (GameObject text in shown.Where(o => PanelTexts[panel.name].Contains(o.name)))
+                text.transform.SetParent(panel.transform);
         }
     }
 

@@ -104,6 +104,7 @@ namespace UnityEngine
 
         public void SetParent(Transform newParent)
         {
+            parent?.children.Remove(this);
             parent = newParent;
             newParent.children.Add(this);
         }

@@ -66,6 +66,7 @@ public class JobTests
         Assert.Equal("--Tryk her for at starte--", game.txtQuestion.text);
         Play.Tap(game.DismissRules);
         Assert.False(game.RulesPanel.activeSelf);
+        Assert.DoesNotContain("txtRulesMsg", Host.Screen());
 
         List<string> pool = LocalizerNeverHaveIEver.Get.Questions;
         Play.Tap(game.btnClick);
@@ -100,13 +101,16 @@ public class JobTests
         Assert.True(game.StartingPanel.activeSelf);
         Play.Tap(game.StartTheGame);
         Assert.False(game.StartingPanel.activeSelf);
+        Assert.DoesNotContain("txtStartMsg", Host.Screen());
 
         Play.Tap(game.RollTheDice);
         Assert.True(game.MessagePanel.activeSelf);
         Assert.Contains(game.txtMessageHead.text, new[] { "Skip turn!", "Three Man!" });
         Assert.EndsWith("Next player! Tap when ready.", game.txtMessage.text);
+        Assert.Contains("txtMessageHead", Host.Screen());
         Play.Tap(game.HidePnlMsg);
         Assert.False(game.MessagePanel.activeSelf);
+        Assert.DoesNotContain("txtMessageHead", Host.Screen());
         Assert.True(game.ImageStarter.activeSelf);
     }
 
@@ -116,14 +120,18 @@ public class JobTests
         SpinTheBottle game = Play.Open<SpinTheBottle>("SpinTheBottle");
         Play.Tap(() => game.SelectGameType(1));
         Assert.False(game.PanelStartup.activeSelf);
+        Assert.DoesNotContain("txtStartMsg", Host.Screen());
+        Assert.DoesNotContain("txtTruth", Host.Screen());
         Play.Tap(game.SpinStarter);
         Assert.True(game.ButtonHolder.activeSelf);
+        Assert.Contains("txtTruth", Host.Screen());
         Play.Tap(game.Truth);
         Assert.Equal("Truth", game.txtHeader.text);
         Assert.Contains(game.txtMessage.text.Split(" \n\r")[0], LocalizerSpinTheBottle.Get.Questions);
         Assert.True(game.MessagePanel.activeSelf);
         Play.Tap(game.DismissNote);
         Assert.False(game.MessagePanel.activeSelf);
+        Assert.DoesNotContain("txtMessage", Host.Screen());
 
         game = Play.Open<SpinTheBottle>("SpinTheBottle");
         Play.Tap(() => game.SelectGameType(2));
