@@ -30,6 +30,12 @@ public class AdsController : MonoBehaviour {
         // Freezes game time while the ad plays; WaitForSeconds would stall here, but the plain
         // frame yields below still run.
         Time.timeScale = 0.0f;
+        // Waits up to five seconds for an ad that is not ready yet, so ShowAd can still show it.
+        float waited = 0f;
+        while (!Advertisement.IsReady() && !Advertisement.isShowing && waited < 5f) {
+            waited += Time.unscaledDeltaTime;
+            yield return null;
+        }
         // Skips one frame so the ad has a chance to start before isShowing is polled.
         yield return null;
 

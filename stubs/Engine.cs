@@ -310,6 +310,8 @@ namespace UnityEngine
 
         public static float deltaTime { get { return frameStep * timeScale; } }
 
+        public static float unscaledDeltaTime { get { return frameStep; } }
+
         internal static float time;
     }
 
