@@ -125,11 +125,14 @@ public class SpinWheel : MonoBehaviour
     }
     public void SpinStarter()
     {
+        // A tap while the wheel still turns is ignored.
+        if (spinning)
+        {
+            return;
+        }
+
         // Start audio.
         PlayAudio(3);
-
-        // Remembers the last two results so the same slot can't come up within three spins.
-        secondToLastItemNumber = lastItemNumber;
 
         // Randomize the time and the item that we land on.
         randomTime = UnityEngine.Random.Range(1, 4);
@@ -151,9 +154,10 @@ public class SpinWheel : MonoBehaviour
         // 720 + 100 = 820 degrees.
         float angle = (360 * randomTime) + (itemNumber * anglePerItem); 
 
+        // Remembers the last two results so the same slot can't come up within three spins.
+        secondToLastItemNumber = lastItemNumber;
         lastItemNumber = itemNumber;
-        // The duration is 2, 4 or 6 seconds, two seconds per full turn. SpinStarter never checks
-        // spinning, so a second call during a spin starts an overlapping coroutine.
+        // The duration is 2, 4 or 6 seconds, two seconds per full turn.
         StartCoroutine(SpinTheWheel(2 * randomTime, angle));
     }
 

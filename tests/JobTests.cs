@@ -147,9 +147,10 @@ public class JobTests
         Text[] labels = { wheel.p1, wheel.p2, wheel.p3, wheel.p4, wheel.p5, wheel.p6, wheel.p7, wheel.p8, wheel.p9,
             wheel.p10, wheel.p11, wheel.p12, wheel.p13, wheel.p14, wheel.p15, wheel.p16, wheel.p17, wheel.p18 };
         List<int> slots = new List<int>();
-        for (int spin = 0; spin < 6; spin++)
+        for (int spin = 0; spin < 12; spin++)
         {
-            Play.Tap(wheel.SpinStarter);
+            // From the seventh spin on the player taps twice; the wheel still shows where it stops.
+            Play.Tap(() => { wheel.SpinStarter(); if (spin > 5) wheel.SpinStarter(); });
             int slot = (int)System.Math.Round(wheel.transform.eulerAngles.z / 20f) % 18;
             Assert.DoesNotContain(slot, slots.Skip(slots.Count - 2));
             slots.Add(slot);
