@@ -74,10 +74,8 @@ public class SpinTheBottle : MonoBehaviour
 	}
 
 	public void SpinStarter(){
-		if (DO_NOTHING == false) {
-			// Keeps the previous two results so the next slot differs from both; the check is
-			// skipped while lastItemNumber is 0, so slot 0 never triggers it.
-			secondToLastItemNumber = lastItemNumber;
+		// A tap while the bottle still spins is ignored.
+		if (DO_NOTHING == false && spinning == false) {
 			// 1 to 3 seconds, also used as the number of full turns.
 			randomTime = UnityEngine.Random.Range(1, 4);
 			itemNumber = UnityEngine.Random.Range(0, 18);
@@ -88,6 +86,9 @@ public class SpinTheBottle : MonoBehaviour
 			} 
 			// For example, 2 seconds and slot 5 gives 720 + 100 = 820 degrees.
 			float maxAngle = 360 * randomTime + (itemNumber * anglePerItem);
+			// Keeps the previous two results so the next slot differs from both; the check is
+			// skipped while lastItemNumber is 0, so slot 0 never triggers it.
+			secondToLastItemNumber = lastItemNumber;
 			lastItemNumber = itemNumber;
 			PlayAudio (1);
 			StartCoroutine (SpinBottle(randomTime, maxAngle));

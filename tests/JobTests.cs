@@ -133,6 +133,15 @@ public class JobTests
         Assert.False(game.MessagePanel.activeSelf);
         Assert.DoesNotContain("txtMessage", Host.Screen());
 
+        // A second tap while the bottle spins changes nothing: the truth or dare buttons show where it stops.
+        game.SpinStarter();
+        game.SpinStarter();
+        while (!game.ButtonHolder.activeSelf)
+            FrameLoop.Step();
+        float stop = game.transform.eulerAngles.z;
+        Host.Run();
+        Assert.Equal(stop, game.transform.eulerAngles.z);
+
         game = Play.Open<SpinTheBottle>("SpinTheBottle");
         Play.Tap(() => game.SelectGameType(2));
         Play.Tap(game.SpinStarter);
