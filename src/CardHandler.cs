@@ -37,6 +37,8 @@ public class CardHandler : MonoBehaviour {
     private int DrinkCount = 1;
     private int WinStreak = 0;
     private bool DO_NEXT_PLAYER = false;
+    // Set while a card is being drawn, so a guess can't start a second draw.
+    private bool DO_NOTHING = false;
     bool AudioIsOn = true;
 
 	// Use this for initialization
@@ -78,6 +80,8 @@ public class CardHandler : MonoBehaviour {
     }
     public void CardClicked(bool IsOver = false)
 	{
+        if (DO_NOTHING)
+            return;
         PlayAudio(1);
 		StartCoroutine(LoadAnimated(IsOver));
 	}
@@ -141,6 +145,7 @@ public class CardHandler : MonoBehaviour {
 
     IEnumerator InitiateCards()
 	{
+        DO_NOTHING = true;
 		anim_Foo = Card1.GetComponent<Animation>();
         anim_Foo.Play("FlipCard");
         yield return new WaitForSeconds(0.5f);
@@ -160,6 +165,7 @@ public class CardHandler : MonoBehaviour {
         OldCardValue = FindCardValue(Card1.sprite.name);
         cardCount--;
         txtCounter.text = LocalizerOverUnder.Get.CardsLeft + cardCount;
+        DO_NOTHING = false;
 	}
 
     IEnumerator YouLose()
@@ -203,6 +209,7 @@ public class CardHandler : MonoBehaviour {
 	{
 
 		if (cardCount > 0) {
+            DO_NOTHING = true;
 			anim_Foo = Card1.GetComponent<Animation> ();
             anim_Foo.Play("FlipCard");
             yield return new WaitForSeconds(0.5f);
@@ -243,6 +250,7 @@ public class CardHandler : MonoBehaviour {
 
             // The drawn card becomes the reference for the next guess, win or lose.
             OldCardValue = NewCardValue;
+            DO_NOTHING = false;
 		}
         else
         {

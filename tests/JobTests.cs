@@ -92,6 +92,13 @@ public class JobTests
         Play.Tap(() => game.CardClicked(true));
         Assert.Equal("Cards left: 50", game.txtCounter.text);
         Assert.True(game.txtNumberOfDrinks.text == "Number of sips: 2" || game.txtSplash.text.StartsWith("You lost!"));
+
+        // A guess while a card is still being drawn is ignored, on the first card too.
+        game = Play.Open<CardHandler>("OverUnder");
+        Play.Tap(() => { game.StartClicked(); game.CardClicked(true); });
+        Assert.Equal("Cards left: 51", game.txtCounter.text);
+        Play.Tap(() => { game.CardClicked(false); game.CardClicked(false); });
+        Assert.Equal("Cards left: 50", game.txtCounter.text);
     }
 
     [Fact]
