@@ -224,8 +224,8 @@ public class SpinTheBottle : MonoBehaviour
 
 	void StopSpinAudio()
 	{
-		// Stopping is skipped when audio is off, since the spin sound was never started then.
-		if (AudioIsOn == true) {
+		// Stops whatever plays, also when sound was switched off during the spin.
+		if (Audio_SpinBottle.GetComponent<AudioSource> ().isPlaying == true) {
 			Audio_SpinBottle.GetComponent<AudioSource> ().Stop ();
 		}
 	}

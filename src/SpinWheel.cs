@@ -376,8 +376,8 @@ public class SpinWheel : MonoBehaviour
     }
     void StopSpinAudio()
     {
-        // Stop is skipped while audio is off, because the spin sound never started.
-        if (AudioIsOn)
+        // Stops whatever plays, also when sound was switched off during the spin.
+        if (Audio_SpinWheel.GetComponent<AudioSource>().isPlaying)
         {
             Audio_SpinWheel.GetComponent<AudioSource>().Stop();
         }

@@ -88,8 +88,6 @@ public class ThreeMan : MonoBehaviour {
 
 		public void RollTheDice()
 		{
-			// Shifts the history before the roll, so the new total avoids the last two totals.
-			SecondToLastDiceValue = LastDiceValue;
 			ImageStarter.SetActive(false);
 			StartCoroutine(LoadAnimatedDice1());
 		}
@@ -128,7 +126,12 @@ public class ThreeMan : MonoBehaviour {
 						cnt--;
 					}
 					else
+					{
+						// Shifts the history once the new total is known, so the next roll avoids
+						// the last two totals.
+						SecondToLastDiceValue = LastDiceValue;
 						LastDiceValue = temp;
+					}
 				}
 				yield return new WaitForEndOfFrame();
 			}
