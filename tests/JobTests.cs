@@ -143,7 +143,7 @@ public class JobTests
         // A second tap while the bottle spins changes nothing: the truth or dare buttons show where it stops.
         game.SpinStarter();
         game.SpinStarter();
-        while (!game.ButtonHolder.activeSelf)
+        for (int frame = 0; frame < 1000 && !game.ButtonHolder.activeSelf; frame++)
             FrameLoop.Step();
         float stop = game.transform.eulerAngles.z;
         Host.Run();
