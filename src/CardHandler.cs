@@ -10,7 +10,7 @@ using UnityEngine.SceneManagement;
 public class CardHandler : MonoBehaviour {
 
 	private int cardCount = 52;
-	private Animation anim_Foo;
+	private Animation anim_Flip;
 
 	public Image Card1;
 	private GameObject _manager;
@@ -146,14 +146,14 @@ public class CardHandler : MonoBehaviour {
     IEnumerator InitiateCards()
 	{
         DO_NOTHING = true;
-		anim_Foo = Card1.GetComponent<Animation>();
-        anim_Foo.Play("FlipCard");
+		anim_Flip = Card1.GetComponent<Animation>();
+        anim_Flip.Play("FlipCard");
         yield return new WaitForSeconds(0.5f);
 
         Card1.sprite = _manager.GetComponent<OverUnder>().getCardBack(); 
         yield return new WaitForSeconds(0.5f);
 
-        anim_Foo.Play("QuickFlip");
+        anim_Flip.Play("QuickFlip");
         yield return new WaitForSeconds(0.25f);
 
         // Random.Range with int arguments excludes the upper bound, so faces 0 to 51 can be
@@ -210,14 +210,14 @@ public class CardHandler : MonoBehaviour {
 
 		if (cardCount > 0) {
             DO_NOTHING = true;
-			anim_Foo = Card1.GetComponent<Animation> ();
-            anim_Foo.Play("FlipCard");
+			anim_Flip = Card1.GetComponent<Animation> ();
+            anim_Flip.Play("FlipCard");
             yield return new WaitForSeconds(0.5f);
 
 			Card1.sprite =  _manager.GetComponent<OverUnder>().getCardBack();
             yield return new WaitForSeconds(0.5f);
 
-            anim_Foo.Play("QuickFlip");
+            anim_Flip.Play("QuickFlip");
             yield return new WaitForSeconds(0.25f);
 
 			Card1.sprite = _manager.GetComponent<OverUnder>().getCardFace(Random.Range(0,52));

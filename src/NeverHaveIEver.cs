@@ -15,7 +15,7 @@ public class NeverHaveIEver : MonoBehaviour {
 
 	public Image Pnl;
 	public Image Cheers;
-	Animation anim_Foo;
+	Animation anim_Flip;
 	public Text txtQuestion, txtBack, txtTitle, txtRulesHead, txtRulesMsg;
 
 	List<string> sUsedList = new List<string> ();
@@ -29,7 +29,7 @@ public class NeverHaveIEver : MonoBehaviour {
 	public GameObject RatePanel, RulesPanel, _AdsManager;
 	private int CountSinceLastCheer = 0;
 
-	string str = string.Empty;
+	string question = string.Empty;
 
 	void Start(){
 		AudioIsOn = PlayerPrefs.GetInt ("AudioOn", 1) == 1 ? true : false;
@@ -56,12 +56,12 @@ public class NeverHaveIEver : MonoBehaviour {
 	IEnumerator LoadAnimated(bool ischeer = false){
 		PlayAudio (1);
 
-		anim_Foo = Pnl.GetComponent<Animation> ();
-		anim_Foo.Play ("Flip");
+		anim_Flip = Pnl.GetComponent<Animation> ();
+		anim_Flip.Play ("Flip");
 		yield return new WaitForSeconds(0.5f);
 		if (ischeer == false) {
 			Cheers.enabled = false;
-			txtQuestion.text = str;
+			txtQuestion.text = question;
 		} else {
 			Cheers.enabled = true;
 		}
@@ -104,7 +104,7 @@ public class NeverHaveIEver : MonoBehaviour {
 			CountSinceLastCheer = cheerCycle == 5 ? 0 : CountSinceLastCheer + 1;
 			// A question is drawn and marked used even when a cheers is shown, so that prompt is
 			// skipped this round.
-			str = LoadNewQuestion();
+			question = LoadNewQuestion();
 			StartCoroutine (LoadAnimated(cheerCycle == 5 ? true : false));
 		}
 	}

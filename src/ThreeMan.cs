@@ -117,9 +117,9 @@ public class ThreeMan : MonoBehaviour {
         
 				if (cnt == time)
 				{
-					int temp = Dice1Val + Dice2Val;
+					int total = Dice1Val + Dice2Val;
 
-					if (temp == LastDiceValue || temp == SecondToLastDiceValue)
+					if (total == LastDiceValue || total == SecondToLastDiceValue)
 					{
 						// If the final total repeats one of the last two, the counter steps back
 						// and another face pair is drawn. The roll ends only on a fresh total.
@@ -130,7 +130,7 @@ public class ThreeMan : MonoBehaviour {
 						// Shifts the history once the new total is known, so the next roll avoids
 						// the last two totals.
 						SecondToLastDiceValue = LastDiceValue;
-						LastDiceValue = temp;
+						LastDiceValue = total;
 					}
 				}
 				yield return new WaitForEndOfFrame();
