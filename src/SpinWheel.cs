@@ -68,8 +68,7 @@ public class SpinWheel : MonoBehaviour
     #region Unity load
     void Start()
     {
-         int tmpVal = PlayerPrefs.GetInt("AudioOn", 1);
-         AudioIsOn = (tmpVal == 1) ? true : false;
+        AudioIsOn = PlayerPrefs.GetInt("AudioOn", 1) == 1 ? true : false;
         CheckSoundBtn();
         txtBack.text = LocalizerSpinTheWheel.Get.BtnBack;
 
@@ -393,7 +392,7 @@ public class SpinWheel : MonoBehaviour
         // default of 1 read in Start.
         var b = AudioIsOn ? 0 : 1;
         PlayerPrefs.SetInt("AudioOn", b);
-        AudioIsOn = !(AudioIsOn == true);
+        AudioIsOn = !AudioIsOn;
 
         CheckSoundBtn();
     }

@@ -55,8 +55,7 @@ public class ThreeMan : MonoBehaviour {
     bool AudioIsOn = true;
 
 	void Start () {
-        int tmpVal = PlayerPrefs.GetInt("AudioOn", 1);
-        AudioIsOn = (tmpVal == 1) ? true: false;
+        AudioIsOn = PlayerPrefs.GetInt("AudioOn", 1) == 1 ? true : false;
         
         CheckSoundBtn();
 
@@ -309,7 +308,7 @@ public class ThreeMan : MonoBehaviour {
     {
         var b = AudioIsOn ? 0 : 1;
         PlayerPrefs.SetInt("AudioOn", b);
-        AudioIsOn = !(AudioIsOn == true);
+        AudioIsOn = !AudioIsOn;
 
         CheckSoundBtn();
     }
